@@ -179,8 +179,8 @@ namespace GuessThatSong
             Cursor.Current = Cursors.Default;
         }
         /// <summary>
-        /// Same check as ScanDatabase, and it also appends to MusicDatabase. It additionally
-        /// returns just the files accepted from this folder.
+        /// Same check as ScanDatabase, but it leaves MusicDatabase alone and returns just the
+        /// files accepted from this folder.
         /// </summary>
         public List<string> ScanDatabase2(string path)
         {
@@ -198,7 +198,6 @@ namespace GuessThatSong
                         {
                             TagLib.File MyMusicFile = TagLib.File.Create(song);
                             Album1.Image = Image.FromStream(new System.IO.MemoryStream(MyMusicFile.Tag.Pictures[0].Data.Data));
-                            MusicDatabase.Add(song);
                             SongsAdded.Add(song);
                         }
                         catch { }
@@ -513,22 +512,22 @@ namespace GuessThatSong
             correct = rnd.Next(1, 5);
             List<string> du = ScanDatabase2(Path.GetDirectoryName(ChoosenSongPath));
             string t1 = ChooseRandomSong(du);
-            while (t1 == TagLib.File.Create(ChoosenSongPath).Tag.Title && du.Count > 1)
+            while (t1 == ChoosenSongPath && du.Count > 1)
             {
                 t1 = ChooseRandomSong(du);
             }
             string t2 = ChooseRandomSong(du);
-            while ((t2 == TagLib.File.Create(ChoosenSongPath).Tag.Title || t2 == t1) && du.Count > 2)
+            while ((t2 == ChoosenSongPath || t2 == t1) && du.Count > 2)
             {
                 t2 = ChooseRandomSong(du);
             }
             string t3 = ChooseRandomSong(du);
-            while ((t3 == TagLib.File.Create(ChoosenSongPath).Tag.Title || t3 == t1 || t3 == t2) && du.Count > 3)
+            while ((t3 == ChoosenSongPath || t3 == t1 || t3 == t2) && du.Count > 3)
             {
                 t3 = ChooseRandomSong(du);
             }
             string t4 = ChooseRandomSong(du);
-            while ((t4 == TagLib.File.Create(ChoosenSongPath).Tag.Title || t4 == t1 || t4 == t2 || t4 == t3) && du.Count > 4)
+            while ((t4 == ChoosenSongPath || t4 == t1 || t4 == t2 || t4 == t3) && du.Count > 4)
             {
                 t4 = ChooseRandomSong(du);
             }
