@@ -263,6 +263,8 @@ namespace GuessThatSong.Tests
             }
             using (var game = Start())
             {
+                // A fixed seed makes the draw repeatable: with it, comparing decoy paths to the
+                // title showed the right title in two slots.
                 GuessThatSong.rnd = new Random(1);
                 Play(game);
                 Click(Find(game, "Album" + GuessThatSong.correct));
