@@ -148,11 +148,14 @@ namespace GuessThatSong
         }
         /// <summary>
         /// Recursively collects .mp3, .m4a and .wav files. The suffix test is case-sensitive, so
-        /// only lowercase extensions match. The folder must exist, because a missing one makes
-        /// Directory.GetFiles throw out of this method.
+        /// only lowercase extensions match. A listed folder that does not exist adds nothing.
         /// </summary>
         public void ScanDatabase(string path)
         {
+            if (!Directory.Exists(path))
+            {
+                return;
+            }
             Cursor.Current = Cursors.WaitCursor;
             List<string> SongList = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".mp3") || s.EndsWith(".m4a") || s.EndsWith(".wav")).ToList();
             foreach (string song in SongList)
@@ -221,8 +224,21 @@ namespace GuessThatSong
             Close();
         }
         /// <summary>
+        /// Each cover is its own Image object, so two covers are compared by their pixels, saved
+        /// alike as PNG.
+        /// </summary>
+        private static bool SameImage(Image a, Image b)
+        {
+            using (MemoryStream first = new MemoryStream(), second = new MemoryStream())
+            {
+                a.Save(first, System.Drawing.Imaging.ImageFormat.Png);
+                b.Save(second, System.Drawing.Imaging.ImageFormat.Png);
+                return first.ToArray().SequenceEqual(second.ToArray());
+            }
+        }
+        /// <summary>
         /// Clicking the correct slot always scores. Another slot also scores when it shows the same
-        /// Image object as the correct slot. == here compares references, not pixels.
+        /// picture as the correct slot, as a decoy from the same album can.
         /// </summary>
         private void Album1_Click(object sender, EventArgs e)
         {
@@ -233,21 +249,21 @@ namespace GuessThatSong
             }
             else if (correct == 2)
             {
-                if (Album1.Image == Album2.Image)
+                if (SameImage(Album1.Image, Album2.Image))
                 {
                     Response.Text = "Correct";
                 }
             }
             else if (correct == 3)
             {
-                if (Album1.Image == Album3.Image)
+                if (SameImage(Album1.Image, Album3.Image))
                 {
                     Response.Text = "Correct";
                 }
             }
             else if (correct == 4)
             {
-                if (Album1.Image == Album4.Image)
+                if (SameImage(Album1.Image, Album4.Image))
                 {
                     Response.Text = "Correct";
                 }
@@ -259,7 +275,7 @@ namespace GuessThatSong
             Response.Text = "Wrong";
             if (correct == 1)
             {
-                if (Album2.Image == Album1.Image)
+                if (SameImage(Album2.Image, Album1.Image))
                 {
                     Response.Text = "Correct";
                 }
@@ -271,14 +287,14 @@ namespace GuessThatSong
             }
             else if (correct == 3)
             {
-                if (Album2.Image == Album3.Image)
+                if (SameImage(Album2.Image, Album3.Image))
                 {
                     Response.Text = "Correct";
                 }
             }
             else if (correct == 4)
             {
-                if (Album2.Image == Album4.Image)
+                if (SameImage(Album2.Image, Album4.Image))
                 {
                     Response.Text = "Correct";
                 }
@@ -290,14 +306,14 @@ namespace GuessThatSong
             Response.Text = "Wrong";
             if (correct == 1)
             {
-                if (Album3.Image == Album1.Image)
+                if (SameImage(Album3.Image, Album1.Image))
                 {
                     Response.Text = "Correct";
                 }
             }
             else if (correct == 2)
             {
-                if (Album3.Image == Album2.Image)
+                if (SameImage(Album3.Image, Album2.Image))
                 {
                     Response.Text = "Correct";
                 }
@@ -308,7 +324,7 @@ namespace GuessThatSong
             }
             else if (correct == 4)
             {
-                if (Album3.Image == Album4.Image)
+                if (SameImage(Album3.Image, Album4.Image))
                 {
                     Response.Text = "Correct";
                 }
@@ -320,21 +336,21 @@ namespace GuessThatSong
             Response.Text = "Wrong";
             if (correct == 1)
             {
-                if (Album4.Image == Album1.Image)
+                if (SameImage(Album4.Image, Album1.Image))
                 {
                     Response.Text = "Correct";
                 }
             }
             else if (correct == 2)
             {
-                if (Album4.Image == Album2.Image)
+                if (SameImage(Album4.Image, Album2.Image))
                 {
                     Response.Text = "Correct";
                 }
             }
             else if (correct == 3)
             {
-                if (Album4.Image == Album3.Image)
+                if (SameImage(Album4.Image, Album3.Image))
                 {
                     Response.Text = "Correct";
                 }
@@ -627,9 +643,8 @@ namespace GuessThatSong
                 // Track length in whole seconds, rounded.
                 ChoosenSongLength = Convert.ToInt32(ChoosenSong.TotalTime.TotalSeconds);
                 // Start point leaves at least 10 seconds after it, e.g. 200 s gives a start in
-                // 0..189. A track under 10 seconds makes Next throw because maxValue would be
-                // below 0.
-                ChoosenSongStartTime = rnd.Next(0, ChoosenSongLength - 10);
+                // 0..189. A track under 10 seconds starts at 0.
+                ChoosenSongStartTime = rnd.Next(0, Math.Max(0, ChoosenSongLength - 10));
                 // Skip moves the reader forward by whole seconds before playback starts.
                 ChoosenSong.Skip(ChoosenSongStartTime);
                 // Ten 100 ms steps fade in over about 1 s. After that come 9 s of countdown and a

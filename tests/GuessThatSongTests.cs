@@ -102,16 +102,16 @@ namespace GuessThatSong.Tests
         }
 
         /// <summary>
-        /// Writes 12 s of silence as "Song n.wav", tagged with the title "Song n" and, unless
-        /// cover is false, a cover whose red value is 10 × n.
+        /// Writes seconds of silence (12 unless told) as "Song n.wav", tagged with the title
+        /// "Song n" and, unless cover is false, a cover whose red value is 10 × n.
         /// </summary>
-        static string Song(string folder, int n, bool cover = true, string prefix = "")
+        static string Song(string folder, int n, bool cover = true, string prefix = "", int seconds = 12)
         {
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, prefix + "Song " + n + ".wav");
             using (var writer = new WaveFileWriter(path, new WaveFormat(8000, 16, 1)))
             {
-                writer.Write(new byte[8000 * 2 * 12], 0, 8000 * 2 * 12);
+                writer.Write(new byte[8000 * 2 * seconds], 0, 8000 * 2 * seconds);
             }
             using (var file = TagLib.File.Create(path))
             {
@@ -213,15 +213,17 @@ namespace GuessThatSong.Tests
                 Click(Find(game, "DirectoriesButton"));
                 Assert.False(game.Visible);
                 var window = Application.OpenForms.OfType<MusicDirectories>().Single();
-                window.Controls["Directories"].Text = extra + "\r\n\r\n";
+                // A folder that is not there is kept, and the scan passes over it.
+                string missing = Path.Combine(Root, "Missing");
+                window.Controls["Directories"].Text = extra + "\r\n\r\n" + missing;
                 window.Close();
                 Assert.True(game.Visible);
-                Assert.Equal(new[] { Header, extra }, File.ReadAllLines(GuessThatSong.MusicDirectoriesFile));
+                Assert.Equal(new[] { Header, extra, missing }, File.ReadAllLines(GuessThatSong.MusicDirectoriesFile));
                 Click(Find(game, "ScanMusic"));
                 Assert.Equal(new[] { song }, File.ReadAllLines(GuessThatSong.MusicDatabaseFile));
                 Click(Find(game, "DirectoriesButton"));
                 window = Application.OpenForms.OfType<MusicDirectories>().Single();
-                Assert.Equal(new[] { extra }, ((TextBox)window.Controls["Directories"]).Lines);
+                Assert.Equal(new[] { extra, missing }, ((TextBox)window.Controls["Directories"]).Lines);
                 window.Close();
             }
         });
@@ -246,8 +248,14 @@ namespace GuessThatSong.Tests
                 Click(Find(game, "Song" + GuessThatSong.correct + "Text"));
                 WaitFor(() => Find(game, "StartMenu").Visible);
 
+                // Tracks shorter than the excerpt play from their start.
+                for (int n = 1; n <= 3; n++)
+                {
+                    Song(Music, n, seconds: 5);
+                }
                 Play(game);
-                Click(Find(game, "Album" + (GuessThatSong.correct % 4 + 1)));
+                // With three songs slot 3 or 4 may show the chosen cover again; slots 1 and 2 never do.
+                Click(Find(game, "Album" + (GuessThatSong.correct == 1 ? 2 : 1)));
                 Assert.Equal("Wrong", Find(game, "Response").Text);
                 WaitFor(() => Find(game, "GuessTheSong").Visible);
                 Assert.Equal(new[] { "2", "3" }, ScoresFile());
