@@ -185,7 +185,7 @@ namespace GuessThatSong
         /// Same check as ScanDatabase, but it leaves MusicDatabase alone and returns just the
         /// files accepted from this folder.
         /// </summary>
-        public List<string> ScanDatabase2(string path)
+        public List<string> ScanFolder(string path)
         {
             Cursor.Current = Cursors.WaitCursor;
             List<string> SongList = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(".mp3") || s.EndsWith(".m4a") || s.EndsWith(".wav")).ToList();
@@ -526,26 +526,26 @@ namespace GuessThatSong
                 GuessTheSong.BackgroundImage = Properties.Resources.iTunes_logo;
             }
             correct = rnd.Next(1, 5);
-            List<string> du = ScanDatabase2(Path.GetDirectoryName(ChoosenSongPath));
-            string t1 = ChooseRandomSong(du);
-            while (t1 == ChoosenSongPath && du.Count > 1)
+            List<string> FolderSongs = ScanFolder(Path.GetDirectoryName(ChoosenSongPath));
+            string t1 = ChooseRandomSong(FolderSongs);
+            while (t1 == ChoosenSongPath && FolderSongs.Count > 1)
             {
-                t1 = ChooseRandomSong(du);
+                t1 = ChooseRandomSong(FolderSongs);
             }
-            string t2 = ChooseRandomSong(du);
-            while ((t2 == ChoosenSongPath || t2 == t1) && du.Count > 2)
+            string t2 = ChooseRandomSong(FolderSongs);
+            while ((t2 == ChoosenSongPath || t2 == t1) && FolderSongs.Count > 2)
             {
-                t2 = ChooseRandomSong(du);
+                t2 = ChooseRandomSong(FolderSongs);
             }
-            string t3 = ChooseRandomSong(du);
-            while ((t3 == ChoosenSongPath || t3 == t1 || t3 == t2) && du.Count > 3)
+            string t3 = ChooseRandomSong(FolderSongs);
+            while ((t3 == ChoosenSongPath || t3 == t1 || t3 == t2) && FolderSongs.Count > 3)
             {
-                t3 = ChooseRandomSong(du);
+                t3 = ChooseRandomSong(FolderSongs);
             }
-            string t4 = ChooseRandomSong(du);
-            while ((t4 == ChoosenSongPath || t4 == t1 || t4 == t2 || t4 == t3) && du.Count > 4)
+            string t4 = ChooseRandomSong(FolderSongs);
+            while ((t4 == ChoosenSongPath || t4 == t1 || t4 == t2 || t4 == t3) && FolderSongs.Count > 4)
             {
-                t4 = ChooseRandomSong(du);
+                t4 = ChooseRandomSong(FolderSongs);
             }
             // A decoy whose tag cannot be read shows an empty title.
             try
