@@ -826,14 +826,12 @@ namespace GuessThatSong
         }
         /// <summary>
         /// Uniform pick from index 0 to Count-1. An empty list throws, because Next(0, 0) returns 0
-        /// and index 0 does not exist. The parameter name hides System.IO.Directory inside this
-        /// method.
+        /// and index 0 does not exist.
         /// </summary>
-        public string ChooseRandomSong(List<string> Directory)
+        public string ChooseRandomSong(List<string> Songs)
         {
-            int number = rnd.Next(0, Directory.Count);
-            string ChosenSongPath = Directory[number];
-            return ChosenSongPath;
+            int number = rnd.Next(0, Songs.Count);
+            return Songs[number];
         }
         private void MusicDirectoriesClosed(object sender, FormClosedEventArgs e)
         {
