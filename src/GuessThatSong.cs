@@ -428,11 +428,11 @@ namespace GuessThatSong
         }
         private void DirectoriesButton_Click(object sender, EventArgs e)
         {
-            // This local shadows the static musicDirectories list. The main form is hidden until
-            // the new form closes, and MusicDirectoriesClosed shows it again.
-            MusicDirectories musicDirectories = new MusicDirectories();
-            musicDirectories.Show();
-            musicDirectories.FormClosed += new FormClosedEventHandler(MusicDirectoriesClosed);
+            // The main form is hidden until the new form closes, and MusicDirectoriesClosed shows
+            // it again.
+            MusicDirectories directoriesWindow = new MusicDirectories();
+            directoriesWindow.Show();
+            directoriesWindow.FormClosed += new FormClosedEventHandler(MusicDirectoriesClosed);
             Hide();
         }
         private void Song3Text_Click(object sender, EventArgs e)
